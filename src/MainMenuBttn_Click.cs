@@ -271,7 +271,14 @@ public class MainMenuBttn_Click : MonoBehaviour
                 if (success)
                 {
                     Debug.Log("You've successfully logged in");
-                    PlayGamesPlatform.Instance.ShowLeaderboardUI(leaderboard);
+                    // Signed in now, so the score is reported before the leaderboard opens.
+                    Social.ReportScore(TotalScore, leaderboard, reported =>
+                    {
+                        if (reported)
+                        {
+                            PlayGamesPlatform.Instance.ShowLeaderboardUI(leaderboard);
+                        }
+                    });
                 }
                 else
                 {

@@ -155,6 +155,8 @@ public class MenuTests : IDisposable
 			string shown = handler == "Achivement" ? "Achievements shown" : "Leaderboard YOUR_LEADERBOARD_ID";
 			Assert.InRange(said.IndexOf("You've successfully logged in"), 0, said.IndexOf(shown));
 		}
+		// Signing in from SubmitScore still reports the score.
+		Assert.Contains("Leaderboard YOUR_LEADERBOARD_ID: best score 42", said);
 	}
 
 	[Fact]
