@@ -62,8 +62,8 @@ public class MainMenuBttn_Click : MonoBehaviour
                  if (temp != null)
                  {
                      // temp holds the music slider and temp1 the effects slider.
-                     Musicslider = temp.GetComponent(typeof(Slider)) as Slider;
-                    SFXslider = temp1.GetComponent(typeof(Slider)) as Slider;
+                     Musicslider = temp.GetComponent<Slider>();
+                    SFXslider = temp1.GetComponent<Slider>();
                      if (Musicslider != null)
                      {
                          // normalizedValue maps the saved 0..1 fraction onto whatever range the
