@@ -56,8 +56,7 @@ public static int LevelCompleted =0;
 	void changeStat(){
 		// Each page step adds 500 to the target width; LevelNumber 3 gives 1500.
 		float number = LevelNumber*500;
-		// The Vector3 converts implicitly to Vector2 and its z is dropped.
-		Vector2 v2 = new Vector3 (number, 0);
+		Vector2 v2 = new Vector2 (number, 0);
 
 		// Each frame covers a fraction smooth * deltaTime of the remaining gap, so the width
 		// approaches the target but never lands on it exactly. With smooth 5 at 60 fps that is

@@ -83,15 +83,6 @@ namespace UnityEngine
 			t = Math.Clamp(t, 0f, 1f);
 			return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
 		}
-
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-	}
-
-	public struct Vector3
-	{
-		public float x, y, z;
-
-		public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
 	}
 
 	public static class Time
